@@ -205,7 +205,9 @@ public class GameTests
 		Wait(3f);
 		Fire("RB_2");
 		Application.Step();
-		Assert.Equal("Bullet5", GameObject.FindObjectsOfType<Bullet>().Single(b => b.direction == "left").name);
+		Bullet rocket = GameObject.FindObjectsOfType<Bullet>().Single(b => b.direction == "left");
+		Assert.Equal("Bullet5", rocket.name);
+		Assert.True(rocket.transform.position.x < Find("Player2").transform.position.x - 0.3f);
 		Assert.Equal(0, shoot.rocketAmmo);
 		Assert.Equal("0Handgun", Find("Player2").transform.GetChild(0).name);
 		Assert.True(Find("Main Camera").transform.position.x < 0);
@@ -217,6 +219,7 @@ public class GameTests
 		LoadGame();
 		Find("Player2").transform.position = new Vector3(-2, 0.3f, 0);
 		Fire("RB_1");
+		Find("Player1").transform.position = GameObject.FindObjectsOfType<Bullet>()[0].transform.position;
 		Wait(0.5f);
 		Assert.Empty(GameObject.FindObjectsOfType<Bullet>());
 		Assert.Equal(5, Find("Player1").GetComponent<Controls>().health);
@@ -224,7 +227,7 @@ public class GameTests
 		Assert.Null(Find("P2_HP_4"));
 		Assert.NotNull(Find("P2_HP_3"));
 
-		GameObject enemy = (GameObject)Object.Instantiate(Find("Spawner").GetComponent<EnemySpawner>().enemy, new Vector3(-4, 0.5f, 0), Quaternion.identity);
+		GameObject enemy = (GameObject)Object.Instantiate(Find("Spawner").GetComponent<EnemySpawner>().enemy, new Vector3(-4, 1, 0), Quaternion.identity);
 		Wait(0.5f);
 		Fire("RB_1");
 		Wait(0.2f);
