@@ -6,7 +6,7 @@ public class Controls : MonoBehaviour
 	public string direction = "right";
 	public bool dead = false;
 
-	public float speed = 3f;
+	float speed = 3f;
 
 	string playerNumber;
 	float hitTime = -1f;

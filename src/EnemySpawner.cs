@@ -5,7 +5,7 @@ public class EnemySpawner : MonoBehaviour
 	public int difficulty = 1;
 	public GameObject enemy;
 	// Seconds between two enemies at difficulty 1
-	public float spawnDelay = 10f;
+	float spawnDelay = 10f;
 
 	float spawnTimer = 0;
 

@@ -16,7 +16,7 @@ namespace UnityEngine
 		{
 			GameObject clone = ((GameObject)original).Clone();
 			clone.name = original.name + "(Clone)";
-			clone.transform.p = null;
+			clone.transform.parentTransform = null;
 			Application.roots.Add(clone);
 			foreach (MonoBehaviour behaviour in clone.Tree().OfType<MonoBehaviour>())
 				behaviour.Send("Awake");
@@ -89,8 +89,8 @@ namespace UnityEngine
 		GameObject Root()
 		{
 			Transform t = transform;
-			while (t.p != null)
-				t = t.p;
+			while (t.parentTransform != null)
+				t = t.parentTransform;
 			return t.gameObject;
 		}
 
@@ -107,7 +107,7 @@ namespace UnityEngine
 			clone.transform.children = new List<Transform>();
 			foreach (Transform child in transform.children) {
 				Transform copy = child.gameObject.Clone().transform;
-				copy.p = clone.transform;
+				copy.parentTransform = clone.transform;
 				clone.transform.children.Add(copy);
 			}
 			return clone;
@@ -115,10 +115,10 @@ namespace UnityEngine
 
 		internal void Detach()
 		{
-			if (transform.p == null)
+			if (transform.parentTransform == null)
 				Application.roots.Remove(this);
 			else
-				transform.p.children.Remove(transform);
+				transform.parentTransform.children.Remove(transform);
 		}
 	}
 
@@ -147,23 +147,23 @@ namespace UnityEngine
 	{
 		Vector3 localPosition;
 		public Vector3 localScale = new Vector3(1, 1, 1);
-		internal Transform p;
+		internal Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();
 
 		// Children follow their parent's position; scale and rotation are left out.
 		public Vector3 position
 		{
-			get { return p == null ? localPosition : p.position + localPosition; }
-			set { localPosition = p == null ? value : value + p.position * -1f; }
+			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
+			set { localPosition = parentTransform == null ? value : value + parentTransform.position * -1f; }
 		}
 
 		public Transform parent
 		{
-			get { return p; }
+			get { return parentTransform; }
 			set {
 				Vector3 world = position;
 				gameObject.Detach();
-				p = value;
+				parentTransform = value;
 				value.children.Add(this);
 				position = world;
 			}
