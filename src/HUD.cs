@@ -115,10 +115,10 @@ public class HUD : MonoBehaviour
 
 		//Shadow timer
 		GUI.color = Color.black;
-		GUI.Box (new Rect (Screen.width/2 - 2, 10, 200, 200), "" + LevelSpawner.instance.GetComponent<LevelSpawner>().GetSpendTime().ToString ("0.00"));
+		GUI.Box (new Rect (Screen.width/2 - 2, 10, 200, 200), "" + LevelSpawner.instance.GetSpendTime().ToString ("0.00"));
 		
 		//Timer
 		GUI.color = Color.red;
-		GUI.Box (new Rect (Screen.width/2, 14, 200, 200), "" + LevelSpawner.instance.GetComponent<LevelSpawner>().GetSpendTime().ToString ("0.00"));
+		GUI.Box (new Rect (Screen.width/2, 14, 200, 200), "" + LevelSpawner.instance.GetSpendTime().ToString ("0.00"));
 	}
 }

@@ -69,16 +69,16 @@ public class PickUp : MonoBehaviour
 					GetComponent<Controls>().AddHealth(1);
 				}
 
-				Destroy(o.gameObject);
+				Destroy(o);
 			}
 		}
 	}
 
 	public void pickupObject(string weaponPickup, GameObject weaponType)
 	{
-			if(transform.gameObject.transform.GetChild(0).gameObject != null)
+			if(transform.GetChild(0).gameObject != null)
 		{
-			oldWeapon = transform.gameObject.transform.GetChild(0).gameObject;
+			oldWeapon = transform.GetChild(0).gameObject;
 			Destroy(oldWeapon);
 
 			GameObject weapon = Instantiate(weaponType, transform.position, Quaternion.identity) as GameObject;

@@ -26,7 +26,7 @@ public class ShootScript : MonoBehaviour
 	void Start ()
 	{
 		if(name == "Player2"){
-			weapon = transform.gameObject.transform.GetChild(0).gameObject;
+			weapon = transform.GetChild(0).gameObject;
 			weapon.transform.localScale = new Vector3(-transform.localScale.x/4, transform.localScale.y/4, transform.localScale.z/4);
 		}
 	}
@@ -48,8 +48,8 @@ public class ShootScript : MonoBehaviour
 
 		direction = GetComponent<Controls>().direction;
 
-		if(transform.gameObject.transform.GetChild(0).gameObject != null){
-			equippedWeapon = transform.gameObject.transform.GetChild(0).gameObject;
+		if(transform.GetChild(0).gameObject != null){
+			equippedWeapon = transform.GetChild(0).gameObject;
 		}
 
 		if(GetComponent<Controls>().direction == "right"){

@@ -59,8 +59,6 @@ namespace UnityEngine
 				Application.roots.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
-
 		public T GetComponent<T>() where T : Component
 		{
 			return components.OfType<T>().FirstOrDefault();
