@@ -56,10 +56,10 @@ public class HUD : MonoBehaviour
 			HUD_LIFE_INSTANCE_P2.name = "P2_HP_" + i;
 		}
 
-		GameObject HUD_PORTRAIT_INSTANCE_P1 = Instantiate(HUD_PORTRAIT_P1, new Vector3(-8f, 4f, 0f), Quaternion.identity) as GameObject;
-		GameObject HUD_PORTRAIT_INSTANCE_P2 = Instantiate(HUD_PORTRAIT_P2, new Vector3(8f, 4f, 0f), Quaternion.identity) as GameObject;
-		GameObject HUD_AMMO_INSTANCE_P1 = Instantiate(HUD_AMMO, new Vector3(-8f, 3.2f, 0f), Quaternion.identity) as GameObject;
-		GameObject HUD_AMMO_INSTANCE_P2 = Instantiate(HUD_AMMO, new Vector3(8f, 3.2f, 0f), Quaternion.identity) as GameObject;
+		Instantiate(HUD_PORTRAIT_P1, new Vector3(-8f, 4f, 0f), Quaternion.identity);
+		Instantiate(HUD_PORTRAIT_P2, new Vector3(8f, 4f, 0f), Quaternion.identity);
+		Instantiate(HUD_AMMO, new Vector3(-8f, 3.2f, 0f), Quaternion.identity);
+		Instantiate(HUD_AMMO, new Vector3(8f, 3.2f, 0f), Quaternion.identity);
 	}
 	
 	void Update ()

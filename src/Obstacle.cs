@@ -14,7 +14,7 @@ public class Obstacle : MonoBehaviour
 	void Update ()
 	{
 		if (health <= 0){
-			GameObject exploder = Instantiate(destroyed, transform.position, Quaternion.identity) as GameObject;
+			Instantiate(destroyed, transform.position, Quaternion.identity);
 			Destroy(gameObject);
 		}
 	}

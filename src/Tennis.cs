@@ -21,10 +21,10 @@ public class Tennis : MonoBehaviour {
 			Vector3 randomTrans = new Vector3(Random.Range(3.0f, 8.0f), Random.Range(-5.0f, 3.0f), 0);
 			int negative = Random.Range(0,2);
 			if(negative == 0){
-				GameObject Obstacle = Instantiate(obstacles[randomIndex], new Vector3(-randomTrans.x, randomTrans.y, randomTrans.z), Quaternion.identity) as GameObject;
+				Instantiate(obstacles[randomIndex], new Vector3(-randomTrans.x, randomTrans.y, randomTrans.z), Quaternion.identity);
 			}
 			else{
-				GameObject Obstacle = Instantiate(obstacles[randomIndex], new Vector3(randomTrans.x, randomTrans.y, randomTrans.z), Quaternion.identity) as GameObject;
+				Instantiate(obstacles[randomIndex], new Vector3(randomTrans.x, randomTrans.y, randomTrans.z), Quaternion.identity);
 			}
 		}
 	}
